@@ -19,7 +19,7 @@ esac
 stop
 mkdir -p "$run"
 dotnet build src || exit 1
-[ -f stubs/sqlserver.py ] && { python3 stubs/sqlserver.py 127.0.0.1 1433 "$run/ntbs.db" src/NTBS.sql >"$run/db.log" 2>&1 & echo $! >"$run/db.pid"; }
+[ -f stubs/sqlserver.py ] && { python3 stubs/sqlserver.py "$run/ntbs.db" src/NTBS.sql 127.0.0.1 1433 >"$run/db.log" 2>&1 & echo $! >"$run/db.pid"; }
 fastcgi-mono-server4 /applications=/NTBS:"$PWD/src" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1 &
 echo $! >"$run/fastcgi.pid"
 nginx -p "$run/" -c "$PWD/nginx.conf" || { stop; exit 1; }

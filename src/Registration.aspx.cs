@@ -186,7 +186,7 @@ namespace NTBS {
 					}
 					else						
 					{
-						Response.Redirect("login.aspx");
+						Response.Redirect("Login.aspx");
 						Response.Write("You Have Been Registered. Log On To Proceed");
 					}
 				}
