@@ -36,11 +36,42 @@ namespace NTBS.Tests
 		{
 			foreach (Match m in Regex.Matches(Html, "<tr[^>]*>((?!</tr>)[\\s\\S])*</tr>"))
 			{
-				var link = Regex.Match(m.Value, "__doPostBack\\(&#39;([^&]*)&#39;[^>]*>" + linkText + "<|__doPostBack\\('([^']*)'[^>]*>" + linkText + "<");
+				var link = Regex.Match(m.Value, "__doPostBack\\(&#39;([^&]*)&#39;[^>]*>" + linkText + "<");
 				if (m.Value.Contains(rowText) && link.Success)
-					return link.Groups[1].Value + link.Groups[2].Value;
+					return link.Groups[1].Value;
 			}
 			throw new InvalidOperationException("no link " + linkText + " in " + Html);
+		}
+
+		public string Register(string user, string password, string retypedPassword)
+		{
+			Get("Registration.aspx");
+			return Post("", "btnSubmit", "Submit", "txtUserName", user, "txtPassword", password, "txtREPassword", retypedPassword,
+				"txtFirstName", "Asha", "txtLastName", "Rao", "txtEmail", user + "@example.com");
+		}
+
+		public string Login(string user, string password)
+		{
+			Get("Login.aspx");
+			return Post("lnkLogin", "txtUserName", user, "txtPassword", password);
+		}
+
+		public static string NewUser()
+		{
+			return "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+		}
+
+		// A new user, registered and logged in, with the given books of the Fiction category in the cart.
+		public static Browser Shopper(params string[] books)
+		{
+			var browser = new Browser();
+			var user = NewUser();
+			browser.Register(user, "secret", "secret");
+			browser.Login(user, "secret");
+			browser.Post("ddlSelectCategory", "ddlSelectCategory", "Fiction");
+			foreach (var book in books)
+				browser.Post(browser.Link("ADD", book));
+			return browser;
 		}
 
 		public string Send(HttpRequestMessage request)
