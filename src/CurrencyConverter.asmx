@@ -1,1 +1,1 @@
-<%@ WebService Language="C#" Class="NTBS.CurrencyConverter" %>
+<%@ WebService Language="c#" Codebehind="CurrencyConverter.asmx.cs" Class="NTBS.CurrencyConverter" %>

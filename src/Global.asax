@@ -1,1 +1,1 @@
-<%@ Application Inherits="NTBS.Global" %>
+<%@ Application Codebehind="Global.asax.cs" Inherits="NTBS.Global" %>
