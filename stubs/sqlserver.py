@@ -9,7 +9,7 @@ import re, socket, sqlite3, struct, sys, threading
 
 COLLATION = bytes([0x09, 0x04, 0xD0, 0x00, 0x34])
 DONE, DONEPROC, DONEINPROC = 0xFD, 0xFE, 0xFF
-DONE_MORE, DONE_ERROR, DONE_COUNT, DONE_ATTN = 0x01, 0x02, 0x10, 0x20
+DONE_MORE, DONE_ERROR, DONE_COUNT = 0x01, 0x02, 0x10
 SELECT, INSERT = 0xC1, 0xC3
 
 
@@ -150,8 +150,6 @@ def serve(sock, path):
                 send(sock, prelogin())
             elif kind == 0x10:
                 send(sock, login_ack())
-            elif kind == 0x06:
-                send(sock, done(DONE, DONE_ATTN))
             elif kind == 0x01:
                 tokens, status, command, count = execute(db, p[struct.unpack_from("<I", p)[0]:].decode("utf-16-le"), {})
                 send(sock, tokens + done(DONE, status, command, count))

@@ -32,7 +32,7 @@ namespace NTBS.Tests
 		}
 
 		// The postback target of the link whose text is linkText, in the table row that holds rowText.
-		public string Link(string linkText, string rowText = "")
+		public string Link(string linkText, string rowText)
 		{
 			foreach (Match m in Regex.Matches(Html, "<tr[^>]*>((?!</tr>)[\\s\\S])*</tr>"))
 			{
