@@ -56,7 +56,7 @@ namespace NTBS {
 		dr=cmd.ExecuteReader(CommandBehavior.CloseConnection);
 		while(dr.Read())
 		{
-			if (String.Compare(dr["Password"].ToString(),passwd,false)==0)
+			if (globals.VerifyPassword(passwd,dr["Password"].ToString()))
 			{
 				dr.Close();
 				Session["Username"]=uid;

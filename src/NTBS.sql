@@ -1,7 +1,7 @@
 -- NTBS database: the tables that the pages use, and the books on sale.
 CREATE TABLE UserProfile (
 	UserName nvarchar(50) NOT NULL PRIMARY KEY,
-	Password nvarchar(50) NOT NULL,
+	Password nvarchar(100) NOT NULL,
 	FirstName nvarchar(50),
 	MiddleName nvarchar(50),
 	LastName nvarchar(50),

@@ -118,7 +118,7 @@ namespace NTBS {
 					"VALUES (@UserName, @Password, @FirstName, @MiddleName, @LastName, @Address1, @Address2, " +
 					"@City, @State, @PinCode, @Email, @Phone)",mycon);
 				cmd.Parameters.Add(new SqlParameter("@UserName",UserName));
-				cmd.Parameters.Add(new SqlParameter("@Password",Password));
+				cmd.Parameters.Add(new SqlParameter("@Password",globals.HashPassword(Password)));
 				cmd.Parameters.Add(new SqlParameter("@FirstName",FirstName));
 				cmd.Parameters.Add(new SqlParameter("@MiddleName",MiddleName));
 				cmd.Parameters.Add(new SqlParameter("@LastName",LastName));

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 namespace NTBS.Tests
@@ -9,10 +11,12 @@ namespace NTBS.Tests
 		{
 			var browser = new Browser();
 			var user = Browser.NewUser();
-			browser.Register(user, "secret", "secret");
+			var password = Guid.NewGuid().ToString("N");
+			browser.Register(user, password, password);
 			Assert.EndsWith("/Login.aspx", browser.Url.AbsolutePath);
+			Assert.DoesNotContain(password, File.ReadAllText(Browser.Database));
 
-			browser.Login(user, "secret");
+			browser.Login(user, password);
 			Assert.EndsWith("/Search.aspx", browser.Url.AbsolutePath);
 			Assert.Contains(">Logout</a>", browser.Html);
 			Assert.DoesNotContain(">Login</a>", browser.Html);

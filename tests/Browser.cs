@@ -1,6 +1,7 @@
 // Drives the served site as a browser does: cookies kept, redirects followed, postbacks with the page's hidden fields.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -10,6 +11,8 @@ namespace NTBS.Tests
 	public class Browser
 	{
 		public static readonly Uri Site = new Uri("http://localhost/NTBS/");
+		// The stand-in's SQLite file, which start.sh keeps in .run/ beside tests/.
+		public static readonly string Database = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", ".run", "ntbs.db");
 		readonly HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = Site, Timeout = TimeSpan.FromMinutes(3) };
 		public string Html;
 		public Uri Url;
