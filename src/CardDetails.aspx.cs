@@ -51,20 +51,24 @@ namespace NTBS {
 
 		private void InsertPayment()
 		{
+			SqlConnection mycon=new SqlConnection (globals.SQLConnString());
 			try
 			{
-				SqlConnection mycon=new SqlConnection (globals.SQLConnString());
 				mycon.Open();
 				Session["netAmount"]=CalculateAmount();
+				if(lblError.Text!="")
+					return;
 				SqlCommand cmd=new SqlCommand("INSERT INTO Payment(TotalAmount,UserName,CreditCardNum,CreditCardType) Values(@TotalAmount,@UserName,@CreditCardNum,@CreditCardType)",mycon);
 				cmd.Parameters.Add(new SqlParameter("@TotalAmount",Session["netAmount"]));
 				cmd.Parameters.Add(new SqlParameter("@UserName",Convert.ToString(Session["UserName"])));
-				cmd.Parameters.Add(new SqlParameter("@CreditCardNum",txtCardNo.Text));
+				cmd.Parameters.Add(new SqlParameter("@CreditCardNum",new string('X',txtCardNo.Text.Length-4)+txtCardNo.Text.Substring(txtCardNo.Text.Length-4)));
 				cmd.Parameters.Add(new SqlParameter("@CreditCardType",ddlCardType.SelectedItem.Text));
 				int k=cmd.ExecuteNonQuery();
 				if(k>0)
 				{
 					object o=GetBillNo();
+					if(lblError.Text!="")
+						return;
 
 					for(int i=1;i<=myCollection.Count;i++)
 					{
@@ -79,21 +83,23 @@ namespace NTBS {
 				}
 				else
 					lblError.Text="Error occured while updating transactions..Please contact system administrator";
-				
-				mycon.Close();
-				mycon.Dispose();
 			}
 			catch (Exception) 
 			{
 				lblError.Text = "Error occurred while card validation. Please contact system administrator.";
+			}
+			finally
+			{
+				mycon.Close();
+				mycon.Dispose();
 			}
 
 		}
 
 	private double CalculateAmount()
 	{
-	   try{		    		
 		SqlConnection mycon=new SqlConnection (globals.SQLConnString());
+	   try{		    		
 		SqlCommand cmd =new SqlCommand();
 		string str;
 		str="Select Sum(Price) as sum from BookDetails Where BookId IN (";
@@ -107,15 +113,17 @@ namespace NTBS {
 		mydata.Fill(myDataSet);
 		double value;
 		value=Convert.ToDouble(myDataSet.Tables[0].Rows[0]["sum"]);
-	    mycon.Close();
-
-		mycon.Dispose();
 		return value;
 		}
 		catch (Exception) 
 		{
 			lblError.Text = "Error occurred. Please contact system administrator.";
 			return 0;
+		}
+		finally
+		{
+			mycon.Close();
+			mycon.Dispose();
 		}
 
 	}
@@ -129,7 +137,7 @@ namespace NTBS {
 		
 		try
 		{
-			mydr=SQLDataAccess.ExecuteReader(mycon,CommandType.Text,"Select Max(BillNo) from Payment");
+			mydr=SQLDataAccess.ExecuteReader(mycon,CommandType.Text,"Select Max(BillNo) from Payment where UserName=@UserName",new SqlParameter("@UserName",Convert.ToString(Session["UserName"])));
 
 			if (mydr.HasRows)
 			{
@@ -171,7 +179,8 @@ namespace NTBS {
 				else if(lblError.Text=="")
 				{
 					InsertPayment();
-					Response.Redirect("CheckOut.aspx");
+					if(lblError.Text=="")
+						Response.Redirect("CheckOut.aspx");
 				}
 			}
 			catch (Exception) 

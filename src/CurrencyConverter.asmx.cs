@@ -31,8 +31,8 @@ namespace NTBS {
 		{
 			double[] currencyInfo=new double[4];
 			currencyInfo[0]=0.88*Currency;
-			currencyInfo[1]=113.98*Currency;
-			currencyInfo[2]=30.53*Currency;
+			currencyInfo[1]=30.53*Currency;
+			currencyInfo[2]=113.98*Currency;
 			currencyInfo[3]=0.61*Currency;
 			return currencyInfo;
 		}

@@ -11,7 +11,7 @@ namespace NTBS {
 			return cmd.ExecuteNonQuery();
 		}
 
-		public static SqlDataReader ExecuteReader(SqlConnection connection, CommandType commandType, string commandText)
+		public static SqlDataReader ExecuteReader(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
 		{
 			CommandBehavior behavior=CommandBehavior.Default;
 			if(connection.State!=ConnectionState.Open)
@@ -21,6 +21,7 @@ namespace NTBS {
 			}
 			SqlCommand cmd=new SqlCommand(commandText,connection);
 			cmd.CommandType=commandType;
+			cmd.Parameters.AddRange(commandParameters);
 			return cmd.ExecuteReader(behavior);
 		}
 

@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using Xunit;
 
 namespace NTBS.Tests
@@ -29,13 +31,15 @@ namespace NTBS.Tests
 		public void GoodCardGivesTheBillInFiveCurrencies()
 		{
 			var browser = AtCardDetails();
-			browser.Post("lnkProceed", "txtCardNo", "1234567890123456", "ddlCardType", "Visa", "ddlMonth", "3", "ddlYear", "2030");
+			var cardNo = "4" + new Random().NextInt64(100000000000000, 999999999999999);
+			browser.Post("lnkProceed", "txtCardNo", cardNo, "ddlCardType", "Visa", "ddlMonth", "3", "ddlYear", "2030");
 			Assert.EndsWith("/CheckOut.aspx", browser.Url.AbsolutePath);
+			Assert.DoesNotContain(cardNo, File.ReadAllText(Browser.Database));
 			Assert.Contains("The Old Man and the Sea", browser.Html);
 			Assert.Contains("Pride and Prejudice", browser.Html);
 			Assert.Contains("349.00</span>", browser.Html);
-			foreach (var rate in new[] { 0.88, 113.98, 30.53, 0.61 })
-				Assert.Contains(">" + (rate * 349).ToString("G15", CultureInfo.InvariantCulture) + "</span>", browser.Html);
+			foreach (var (currency, rate) in new[] { ("Euro", 0.88), ("Ruble", 30.53), ("Yen", 113.98), ("Pound", 0.61) })
+				Assert.Contains("id=\"lbl" + currency + "\">" + (rate * 349).ToString("G15", CultureInfo.InvariantCulture) + "</span>", browser.Html);
 			var billNo = int.Parse(System.Text.RegularExpressions.Regex.Match(browser.Html, "id=\"lblBillNo\">(\\d+)<").Groups[1].Value);
 
 			browser.Get("CardDetails.aspx");
