@@ -57,6 +57,8 @@ namespace NTBS {
 		private void FillGrid()
 		{
 			DataSet ds=new DataSet();
+			if(myCollection==null || myCollection.Count==0)
+				return;
 			string str;
 			str="Select title, price from BookDetails Where BookId In (";
 			int i;
@@ -94,6 +96,10 @@ namespace NTBS {
 		catch (Exception ex) 
 		{
 			lblError.Text = ex.Message;	
+		}
+		finally
+		{
+			mycon.Close();
 		}
 		}
 

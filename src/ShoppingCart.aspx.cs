@@ -30,6 +30,12 @@ namespace NTBS {
 		private void FillCartGrid()
 		{
 			DataSet ds=new DataSet();
+			if(myCollection==null || myCollection.Count==0)
+			{
+				dgShoppingCart.DataSource=null;
+				dgShoppingCart.DataBind();
+				return;
+			}
 			string str;
 			str="Select * from BookDetails Where BookId In (";
 			for(int i=1;i<=myCollection.Count-1;i++)

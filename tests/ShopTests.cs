@@ -31,8 +31,25 @@ namespace NTBS.Tests
 			Assert.DoesNotContain("The Old Man and the Sea", browser.Html);
 			Assert.Contains("Pride and Prejudice", browser.Html);
 
+			browser.Post(browser.Link("REMOVE", "Pride and Prejudice"));
+			Assert.DoesNotContain("Pride and Prejudice", browser.Html);
+			Assert.Contains("id=\"lnkPayment\"", browser.Html);
+
 			browser.Post("lnkPayment");
 			Assert.EndsWith("/CardDetails.aspx", browser.Url.AbsolutePath);
+			browser.Post("lnkProceed", "txtCardNo", "1234567890123456", "ddlCardType", "Visa", "ddlMonth", "3", "ddlYear", "2030");
+			Assert.EndsWith("/CardDetails.aspx", browser.Url.AbsolutePath);
+			Assert.Contains("Please contact system administrator", browser.Html);
+		}
+
+		[Fact]
+		public void PagesOpenedBeforeSearchShowNoCart()
+		{
+			var browser = new Browser();
+			browser.Get("ShoppingCart.aspx");
+			Assert.Contains("id=\"lnkPayment\"", browser.Html);
+			browser.Get("CheckOut.aspx");
+			Assert.Contains("id=\"lblBillNo\"", browser.Html);
 		}
 	}
 }
