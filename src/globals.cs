@@ -11,10 +11,7 @@ namespace NTBS
 
 		public static string SQLConnString()
 		{
-			
-			 string myConnection = ConfigurationSettings.AppSettings["ConnectionString"];;
-			return myConnection;
-            
+			return ConfigurationSettings.AppSettings["ConnectionString"];
 		}
 	
 		public static bool IsNumeric(string theValue)
