@@ -66,13 +66,13 @@ namespace NTBS {
 				int k=cmd.ExecuteNonQuery();
 				if(k>0)
 				{
-					object o=GetBillNo();
+					int BillNo=GetBillNo();
 					if(lblError.Text!="")
 						return;
 
 					for(int i=1;i<=myCollection.Count;i++)
 					{
-						k= SQLDataAccess.ExecuteNonQuery(mycon,CommandType.Text,"Insert into Bill(BillNo,BookID)" +" values ("+ o +"," + myCollection[i]+")");
+						k= SQLDataAccess.ExecuteNonQuery(mycon,CommandType.Text,"Insert into Bill(BillNo,BookID)" +" values ("+ BillNo +"," + myCollection[i]+")");
 
 						if(k==0)
 						{
@@ -100,7 +100,6 @@ namespace NTBS {
 	{
 		SqlConnection mycon=new SqlConnection (globals.SQLConnString());
 	   try{		    		
-		SqlCommand cmd =new SqlCommand();
 		string str;
 		str="Select Sum(Price) as sum from BookDetails Where BookId IN (";
 		int i;
@@ -111,9 +110,7 @@ namespace NTBS {
 		mycon.Open();
 		DataSet myDataSet=new DataSet();
 		mydata.Fill(myDataSet);
-		double value;
-		value=Convert.ToDouble(myDataSet.Tables[0].Rows[0]["sum"]);
-		return value;
+		return Convert.ToDouble(myDataSet.Tables[0].Rows[0]["sum"]);
 		}
 		catch (Exception) 
 		{
