@@ -75,7 +75,7 @@ namespace NTBS {
 
 		private void lnkLogin_Click(object sender, System.EventArgs e)
 		{
-			if(!ValidateUser(txtUserName.Value.ToString(),txtPassword.Value.ToString()))
+			if(!ValidateUser(txtUserName.Value,txtPassword.Value))
 				lblError.Text="Login failed..Invalid username/password. Register to proceed";
 			else
 			{

@@ -86,13 +86,13 @@ namespace NTBS {
 			{
 				for(int i=1;i<=myCollection.Count;i++)
 				{
-					if(myCollection[i].ToString()==dgBooklist.Items[e.Item.ItemIndex].Cells[0].Text.ToString())
+					if(myCollection[i].ToString()==dgBooklist.Items[e.Item.ItemIndex].Cells[0].Text)
 						{
 							lblError.Text="Book already in the shopping cart";
 							return;
 						}
 				}
-				myCollection.Add(dgBooklist.Items[e.Item.ItemIndex].Cells[0].Text.ToString(),dgBooklist.Items[e.Item.ItemIndex].Cells[0].Text.ToString(),null,null);
+				myCollection.Add(dgBooklist.Items[e.Item.ItemIndex].Cells[0].Text,dgBooklist.Items[e.Item.ItemIndex].Cells[0].Text,null,null);
 				
 			}
 			
